@@ -45,7 +45,7 @@ namespace TorlaNia.Controllers
             body_.HtmlBody += "<p style='color:#1f3a4d; font-weight: bold;'>" + "© Bluefield Labs S.A. | info@bluefieldlabs.example | www.bluefieldlabs.example<br>" + "Todos los derechos reservados. 2016" +
                 "</p>";
             body_.HtmlBody += "<img src='ks_logo.png' class='img-responsive' width='200' height='150'>";
-            var path = HttpContext.Current.Server.MapPath("~/ks_logo.png");
+            var path = System.Web.HttpContext.Current.Server.MapPath("~/ks_logo.png");
             body_.LinkedResources.Add(path);
 
             mimeMessage.Body = body_.ToMessageBody();
