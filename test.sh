@@ -15,7 +15,7 @@ r=$(g $u/Slides/KSAssistant)
 [[ $r == *KSAssistant*200 ]]; c slides
 r=$(g -d name=Ana -d email=ana@example.com -d phone=555 --data-urlencode 'message=Hola & chau' $u/Home/SendEmail)
 e=$(cat $SES_OUTBOX/*.eml)
-[[ $r == 200 && $(ls $SES_OUTBOX | wc -l) == 1 && $e == *'Subject: Web Site Email from Ana'*'Cc: Ana <ana@example.com>'*'Hola & chau'*'Hola &amp; chau'*'filename=ks_logo.png'* ]]; c mail
+[[ $r == 200 && $(ls $SES_OUTBOX | wc -l) == 1 && $e == *'Subject: Web Site Email from Ana'*'Reply-To: Ana <ana@example.com>'*'Hola & chau'*'Hola &amp; chau'*'filename=ks_logo.png'* && $e != *Cc:* ]]; c mail
 r=$(g -d name=Bo -d email=bo@example.com -d phone=1 -d 'message=<b>x</b>' $u/Home/SendEmail)
 [[ $r == *'Se produjo un error.'*500 && $(ls $SES_OUTBOX | wc -l) == 1 ]]; c error
 echo "$p passed, $f failed"

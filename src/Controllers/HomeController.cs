@@ -18,7 +18,7 @@ namespace TorlaNia.Controllers
 
         public void SendEmail(string name, string email, string phone, string message)
         {
-            var awsCreds = new BasicAWSCredentials("YOUR_AWS_ACCESS_KEY_ID", "YOUR_AWS_SECRET_ACCESS_KEY");
+            var awsCreds = new AppConfigAWSCredentials();
             var memStream = new MemoryStream();
             var mimeMessage = CreateSiteEmail(name, email, phone, message);
             mimeMessage.WriteTo(memStream);
@@ -35,7 +35,7 @@ namespace TorlaNia.Controllers
             var mimeMessage = new MimeMessage();
             mimeMessage.From.Add(new MailboxAddress("Bluefield Labs", "contact@bluefieldlabs.example"));
             mimeMessage.To.Add(new MailboxAddress("Bluefield Labs", "contact@bluefieldlabs.example"));
-            mimeMessage.Cc.Add(new MailboxAddress(name, email));
+            mimeMessage.ReplyTo.Add(new MailboxAddress(name, email));
             mimeMessage.Subject = "Web Site Email from " + name;
 
             var body_ = new BodyBuilder();
