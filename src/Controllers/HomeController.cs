@@ -38,17 +38,17 @@ namespace TorlaNia.Controllers
             mimeMessage.ReplyTo.Add(new MailboxAddress(name, email));
             mimeMessage.Subject = "Web Site Email from " + name;
 
-            var body_ = new BodyBuilder();
-            body_.TextBody = name + " escribió:\n\n" + message + "\n\nCorreo: " + email + " | Tel: " + phone + "\n\n" + "© Bluefield Labs S.A. | info@bluefieldlabs.example | www.bluefieldlabs.example\n";
-            body_.TextBody += "Todos los derechos reservados. 2016";
-            body_.HtmlBody = "<p>" + HttpUtility.HtmlEncode(name) + " escribió:<" + "br><" + "br>" + HttpUtility.HtmlEncode(message) + "<br><br>Correo: " + HttpUtility.HtmlEncode(email) + " | Tel: " + HttpUtility.HtmlEncode(phone) + "</p><br><br>";
-            body_.HtmlBody += "<p style='color:#1f3a4d; font-weight: bold;'>" + "© Bluefield Labs S.A. | info@bluefieldlabs.example | www.bluefieldlabs.example<br>" + "Todos los derechos reservados. 2016" +
+            var builder = new BodyBuilder();
+            builder.TextBody = name + " escribió:\n\n" + message + "\n\nCorreo: " + email + " | Tel: " + phone + "\n\n" + "© Bluefield Labs S.A. | info@bluefieldlabs.example | www.bluefieldlabs.example\n";
+            builder.TextBody += "Todos los derechos reservados. 2016";
+            builder.HtmlBody = "<p>" + HttpUtility.HtmlEncode(name) + " escribió:<" + "br><" + "br>" + HttpUtility.HtmlEncode(message) + "<br><br>Correo: " + HttpUtility.HtmlEncode(email) + " | Tel: " + HttpUtility.HtmlEncode(phone) + "</p><br><br>";
+            builder.HtmlBody += "<p style='color:#1f3a4d; font-weight: bold;'>" + "© Bluefield Labs S.A. | info@bluefieldlabs.example | www.bluefieldlabs.example<br>" + "Todos los derechos reservados. 2016" +
                 "</p>";
-            body_.HtmlBody += "<img src='ks_logo.png' class='img-responsive' width='200' height='150'>";
+            builder.HtmlBody += "<img src='ks_logo.png' class='img-responsive' width='200' height='150'>";
             var path = System.Web.HttpContext.Current.Server.MapPath("~/ks_logo.png");
-            body_.LinkedResources.Add(path);
+            builder.LinkedResources.Add(path);
 
-            mimeMessage.Body = body_.ToMessageBody();
+            mimeMessage.Body = builder.ToMessageBody();
 
             return mimeMessage;
         }
