@@ -41,7 +41,7 @@ namespace TorlaNia.Controllers
             var builder = new BodyBuilder();
             builder.TextBody = name + " escribió:\n\n" + message + "\n\nCorreo: " + email + " | Tel: " + phone + "\n\n" + "© Bluefield Labs S.A. | info@bluefieldlabs.example | www.bluefieldlabs.example\n";
             builder.TextBody += "Todos los derechos reservados. 2016";
-            builder.HtmlBody = "<p>" + HttpUtility.HtmlEncode(name) + " escribió:<" + "br><" + "br>" + HttpUtility.HtmlEncode(message) + "<br><br>Correo: " + HttpUtility.HtmlEncode(email) + " | Tel: " + HttpUtility.HtmlEncode(phone) + "</p><br><br>";
+            builder.HtmlBody = "<p>" + HttpUtility.HtmlEncode(name) + " escribió:<br><br>" + HttpUtility.HtmlEncode(message) + "<br><br>Correo: " + HttpUtility.HtmlEncode(email) + " | Tel: " + HttpUtility.HtmlEncode(phone) + "</p><br><br>";
             builder.HtmlBody += "<p style='color:#1f3a4d; font-weight: bold;'>" + "© Bluefield Labs S.A. | info@bluefieldlabs.example | www.bluefieldlabs.example<br>" + "Todos los derechos reservados. 2016" +
                 "</p>";
             builder.HtmlBody += "<img src='ks_logo.png' class='img-responsive' width='200' height='150'>";
